@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Replay : MonoBehaviour {
+
+	private void Start () {
+	
+	}
+
+	private void StartReplay () {
+	}
+}
