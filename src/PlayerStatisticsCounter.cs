@@ -6,7 +6,7 @@ public class PlayerStatisticsCounter : MonoBehaviour {
 	/// The mode is checked once. Kicks come from beginStrike, goals from onGoal, hits from onScore.
 	/// </summary>
 	private void Start () {
-		if (GameManager.gameMode == GameMode.Championship) {
+		if (MissionManager.gameMode == GameMode.Championship) {
 			GameManager.beginStrike.AddListener(OnKick);
 			GameManager.onGoal.AddListener(OnGoal);
 			GameManager.onScore.AddListener(OnHit);

@@ -91,6 +91,7 @@ public class Target : MonoBehaviour {
 				{
 					GameManager.Balls += balls;
 					GameManager.Time += time;
+					if(time > 0) GameManager.onTimeBonus.Invoke(time);
 				}
 					
 				GameManager.Score(scores);

@@ -40,7 +40,7 @@ public class TeamSelection : MonoBehaviour {
 		DisplayTeam ();
 	}
 
-	void Restart ()
+	public void Restart ()
 	{
 		DeleteTeam ();
 		teamName.text = currentTeam.teamName;

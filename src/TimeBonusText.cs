@@ -10,12 +10,12 @@ public class TimeBonusText : MonoBehaviour {
 
     private void Awake() {
         timeBonus = GetComponent<Text>();
+        GameManager.onTimeBonus.AddListener(OnTimeBonus);
     }
 
     public void OnTimeBonus(float value) {
         timeBonus.text = "+" + value + " sec";
-        // Each bonus schedules its own clear, so an earlier pending clear can blank a newer bonus
-        // early.
+        CancelInvoke("Clear");
         Invoke("Clear", duration);
     }
 
