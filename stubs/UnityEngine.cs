@@ -217,17 +217,18 @@ namespace UnityEngine
 			if (live) { live = false; Call("OnDisable"); }
 		}
 
+		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+
 		internal void Call(string method, object value = null)
 		{
-			for (Type t = GetType(); t != null && t != typeof(Component); t = t.BaseType)
-			{
-				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (value == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
-				if (m == null) continue;
-				object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-				if (result is IEnumerator routine) ((MonoBehaviour)this).StartCoroutine(routine);
-				return;
-			}
+			string key = GetType().FullName + "." + method + (value == null);
+			if (!methods.TryGetValue(key, out MethodInfo m))
+				for (Type t = GetType(); m == null && t != typeof(Component); t = t.BaseType)
+					m = methods[key] = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length == (value == null ? 0 : 1) ? 0 : 1).FirstOrDefault();
+			if (m == null) return;
+			object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
+			if (result is IEnumerator routine) ((MonoBehaviour)this).StartCoroutine(routine);
 		}
 	}
 
