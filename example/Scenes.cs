@@ -46,7 +46,11 @@ public static class Scenes
 			championshipMatch = Mission(200, 5, 0, goals: 2);
 			return 0;
 		});
-		Engine.RegisterScene("Splash", () => new GameObject("Splash").AddComponent<Splash>());
+		Engine.RegisterScene("Splash", () =>
+		{
+			new GameObject("UnityIAP").AddComponent<UnityIAP>();
+			new GameObject("Splash").AddComponent<Splash>();
+		});
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Game", Game);
 	}
@@ -70,10 +74,8 @@ public static class Scenes
 
 	static void Menu()
 	{
-		new GameObject("UnityIAP").AddComponent<UnityIAP>();
-		GameObject sound = new GameObject("SoundManager");
-		sound.AddComponent<SoundManager>();
-		AudioClipPlayer music = Clip("menuMusic", sound.transform, true);
+		new GameObject("SoundManager").AddComponent<SoundManager>();
+		AudioClipPlayer music = Clip("menuMusic", null, true);
 		music.playOnAwake = music.loop = true;
 		AdMob adMob = new GameObject("AdMob").AddComponent<AdMob>();
 		adMob.showOnAwake = true;

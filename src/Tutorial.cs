@@ -25,10 +25,10 @@ public class Tutorial : MonoBehaviour {
 		// Post-increment means a limit of 2 shows the tutorial for the first two games.
 		if (games++ < dontShowAfter)
 			onShow.Invoke();
-		else
+		else {
 			onDontShow.Invoke();
-
-		FirstLaunch = false;
+			FirstLaunch = false;
+		}
 	}
 
 	private bool FirstLaunch {

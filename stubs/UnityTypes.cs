@@ -1,6 +1,6 @@
 // Stand-in for Unity's value types, transforms, camera, attributes and the plain-data parts of the
 // engine (UnityEngine, UnityEngine.UI, .Events, .Audio, .SceneManagement): drawing, sound,
-// animation and particles are kept as data only.
+// animation and particles are kept as data only; a sound that starts prints its clip.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -222,7 +222,12 @@ namespace UnityEngine
 
 		/// <summary>From Play until Stop, or until the clip's length has passed.</summary>
 		public bool isPlaying { get { return playing && (loop || Time.time < started + clip.length); } }
-		public void Play() { playing = true; started = Time.time; }
+		public void Play()
+		{
+			Console.WriteLine("sound: " + clip.name);
+			playing = true;
+			started = Time.time;
+		}
 		public void Stop() { playing = false; }
 	}
 
