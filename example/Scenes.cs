@@ -44,7 +44,6 @@ public static class Scenes
 			};
 			training = Mission(100, 10, 0, targets: 5);
 			championshipMatch = Mission(200, 5, 0, goals: 2);
-			return 0;
 		});
 		Engine.RegisterScene("Splash", () =>
 		{

@@ -40,15 +40,12 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject copy = GameObject.Copy(original as GameObject ?? ((Component)(Object)original).gameObject, null);
-			copy.Wake();
-			return original is GameObject ? (T)(Object)copy : (T)(Object)copy.GetComponent(original.GetType());
+			return Instantiate(original, ((GameObject)(Object)original).transform.position, ((GameObject)(Object)original).transform.rotation);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			GameObject go = original as GameObject;
-			GameObject copy = GameObject.Copy(go, null);
+			GameObject copy = GameObject.Copy((GameObject)(Object)original, null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.Wake();
@@ -199,8 +196,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public void SendMessage(string method, object value = null) { gameObject.SendMessage(method, value); }
 		public void BroadcastMessage(string method, object value = null) { gameObject.BroadcastMessage(method, value); }
 
 		internal virtual bool IsEnabled { get { return true; } }
@@ -273,7 +268,6 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invocation { owner = this, method = method, at = Time.time + time, repeat = repeatRate });
 		}
 
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string method) { Engine.invokes.RemoveAll(i => i.owner == this && i.method == method); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -282,8 +276,6 @@ namespace UnityEngine
 			if (Engine.Step(c)) Engine.coroutines.Add(c);
 			return c;
 		}
-
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
 	}
 
 	/// <summary>What the host (example/ and the tests) drives: frames, scenes, prefabs, touches.</summary>
@@ -326,13 +318,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>Builds the object without messages, as a scene holds it before it loads.</summary>
-		public static T Build<T>(Func<T> build)
+		public static void Build(Action build)
 		{
 			bool was = loading;
 			loading = true;
-			T result = build();
+			build();
 			loading = was;
-			return result;
 		}
 
 		public static void NextFrame(Action action) { nextFrame.Add(action); }
@@ -345,7 +336,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null && !go.keep) go.DestroyNow();
 			Application.loadedLevel = index;
-			Build(() => { scenes[index].Value(); return 0; });
+			Build(scenes[index].Value);
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null) go.Wake();
 		}
@@ -356,7 +347,6 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += dt;
 			Component[] all = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToArray();
 			foreach (Component c in all)
 				if (c.live && !c.started && !c.destroyed) { c.started = true; c.Call("Start"); }
@@ -391,7 +381,7 @@ namespace UnityEngine
 			nextFrame.Clear();
 			pendingScene = -1;
 			PlayerPrefs.DeleteAll();
-			Time.time = Time.unscaledTime = 0;
+			Time.time = 0;
 			Time.timeScale = 1;
 			Input.touches = new Touch[0];
 		}
@@ -399,7 +389,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledTime, timeScale = 1;
+		public static float time, deltaTime, timeScale = 1;
 	}
 
 	public static class Application
@@ -442,7 +432,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
