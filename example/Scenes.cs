@@ -93,14 +93,15 @@ public static class Scenes
 		Button("prevTeam", selection.transform, selection.PrevTeam);
 
 		MissionManager manager = new GameObject("MissionManager").AddComponent<MissionManager>();
-		UnityAction<Mission> play = m => { energy.Consume(1); manager.PlayMission(m); loader.LoadGame(); };
+		// A play button spends energy, picks the mode and the mission, and loads the game.
+		UnityAction<UnityAction> play = pick => { energy.Consume(1); pick(); loader.LoadGame(); };
 		foreach (Mission m in missions)
 		{
-			Button("mission" + m.id, manager.transform, () => play(m));
+			Button("mission" + m.id, manager.transform, () => play(() => manager.PlayMission(m)));
 			if (PrefsManager.IsMissionComplete(m.id)) Text("mission" + m.id + "Done", manager.transform, "MISSION " + m.id + " COMPLETE");
 		}
-		Button("training", manager.transform, () => { energy.Consume(1); manager.PlayTraining(training); loader.LoadGame(); });
-		UnityAction playMatch = () => { energy.Consume(1); manager.PlayChampionship(championshipMatch); loader.LoadGame(); };
+		Button("training", manager.transform, () => play(() => manager.PlayTraining(training)));
+		UnityAction playMatch = () => play(() => manager.PlayChampionship(championshipMatch));
 
 		GameObject shop = new GameObject("Shop");
 		foreach (ShopItem item in new[] { noAds, infinityEnergy })
