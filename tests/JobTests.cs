@@ -163,19 +163,18 @@ public class JobTests : Play
 		Games(0);
 		Tap("mission1");
 		Assert.NotNull(Find("TutorialPanel"));
-		Tap("pause");
-		Tap("restartNow");
-		Assert.NotNull(Find("TutorialPanel"));
-		Tap("pause");
-		Tap("restartNow");
-		Assert.Null(Find("TutorialPanel"));
+		Assert.True(NextGameShowsTutorial());
+		Assert.False(NextGameShowsTutorial());
 		Games(0);
+		Assert.True(NextGameShowsTutorial());
+		Assert.False(NextGameShowsTutorial());
+	}
+
+	static bool NextGameShowsTutorial()
+	{
 		Tap("pause");
 		Tap("restartNow");
-		Assert.NotNull(Find("TutorialPanel"));
-		Tap("pause");
-		Tap("restartNow");
-		Assert.Null(Find("TutorialPanel"));
+		return Find("TutorialPanel") != null;
 	}
 
 	[Fact]
@@ -189,9 +188,7 @@ public class JobTests : Play
 		Host.Frames(3);
 		Assert.Null(Find("TutorialPanel"));
 		Games(0);
-		Tap("pause");
-		Tap("restartNow");
-		Assert.NotNull(Find("TutorialPanel"));
+		Assert.True(NextGameShowsTutorial());
 		Tap("skip");
 		Assert.Null(Find("TutorialPanel"));
 	}
