@@ -10,6 +10,10 @@ public class EnergyCounter : MonoBehaviour {
         Energy.onValueChanged.AddListener(OnValueChanged);
     }
 
+    private void OnDestroy() {
+        Energy.onValueChanged.RemoveListener(OnValueChanged);
+    }
+
     private void OnValueChanged() {
         if (text != null) {
             // int.MaxValue marks unlimited energy and is shown as an infinity sign instead of a

@@ -81,7 +81,8 @@ public class GameManager : MonoBehaviour {
 	private void Start () {
 		spot = ball.position;
 		Mission.onMissionStarted.Invoke();
-		StartRound();
+		// After every Start, so the listeners added there hear the first round too.
+		Invoke("StartRound", 0);
 	}
 
 	private void Update () {

@@ -1,5 +1,6 @@
 using VoxelBusters.NativePlugins;
 using UnityEngine;
+using System.Collections;
 
 public class ShareButton : MonoBehaviour {
 
@@ -13,7 +14,7 @@ public class ShareButton : MonoBehaviour {
 		shareSheet.Text = Championship.playersTeam.teamName + text +
 			"\nhttps://play.google.com/store/apps/details?id=com.example.soccergame";
 		NPBinding.UI.SetPopoverPointAtLastTouchPosition();
-		NPBinding.Sharing.ShowView(shareSheet, null);
+		StartCoroutine(ShowView(shareSheet));
 	}
 	
 	public void ShareBestScores()
@@ -24,6 +25,13 @@ public class ShareButton : MonoBehaviour {
 		shareSheet.Text = "My best scores is " + GameManager.BestScores + "!" +
 			"\nhttps://play.google.com/store/apps/details?id=com.example.soccergame";
 		NPBinding.UI.SetPopoverPointAtLastTouchPosition();
+		StartCoroutine(ShowView(shareSheet));
+	}
+
+	// The screenshot is written at the end of the frame, so the sheet opens on the next one.
+	IEnumerator ShowView(ShareSheet shareSheet)
+	{
+		yield return null;
 		NPBinding.Sharing.ShowView(shareSheet, null);
 	}
 }

@@ -41,6 +41,7 @@ public class StatisticsTable : MonoBehaviour
 		}
 		TeamStatistics totalColumn = CreateTeamColumn ();
 		totalColumn.DisplayStatisctics (totalTeam);
+		Destroy(totalTeam.gameObject);
 
 		teams.Sort (new TopTeam ());
 		for (int i = 0; i < maxTeamsCount; i++)
@@ -66,6 +67,7 @@ public class StatisticsTable : MonoBehaviour
 		{
 			Destroy(c);
 		}
+		columns.Clear();
 	}
 
 

@@ -43,6 +43,7 @@ public class SwipeVisualizer : MonoBehaviour
 
     void AddNewPosition(Vector3 screenPoint)
     {
+        if (vertexCount == 0) lastSwipe.positions.Clear();
         lineRenderer.SetVertexCount(++vertexCount);
         Vector3 w = Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, cameraDistance));
         lineRenderer.SetPosition(vertexCount - 1, w);

@@ -1,6 +1,7 @@
 // Stand-in for the native share plug-in (VoxelBusters.NativePlugins): no share sheet exists
-// here, so ShowView prints the text and the image's path.
+// here, so ShowView prints the text and the image's path, or that it is missing.
 using System;
+using System.IO;
 
 namespace VoxelBusters.NativePlugins
 {
@@ -20,7 +21,7 @@ namespace VoxelBusters.NativePlugins
 	{
 		public void ShowView(ShareSheet sheet, Action<string> onCompletion)
 		{
-			Console.WriteLine("share: " + sheet.Text + " [image " + sheet.imagePath + "]");
+			Console.WriteLine("share: " + sheet.Text + (File.Exists(sheet.imagePath) ? " [image " : " [missing image ") + sheet.imagePath + "]");
 		}
 	}
 

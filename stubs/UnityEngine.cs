@@ -344,7 +344,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame of dt seconds: Start, Update, Invoke, coroutines, then a pending scene load.</summary>
 		public static void Frame(float dt)
 		{
-			frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Component[] all = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToArray();
@@ -362,6 +361,7 @@ namespace UnityEngine
 				if (c.frame < frame && c.resumeAt <= Time.time && coroutines.Remove(c) && Step(c)) coroutines.Add(c);
 			foreach (Action a in nextFrame.ToArray()) { nextFrame.Remove(a); a(); }
 			if (pendingScene >= 0) { int s = pendingScene; pendingScene = -1; LoadNow(s); }
+			frame++;
 		}
 
 		internal static bool Step(Coroutine c)
@@ -399,8 +399,8 @@ namespace UnityEngine
 		public static void LoadLevel(int index) { Engine.LoadScene(index); }
 		public static void LoadLevel(string name) { Engine.LoadScene(Engine.SceneIndex(name)); }
 
-		/// <summary>Writes a blank placeholder file: nothing is rendered.</summary>
-		public static void CaptureScreenshot(string path) { File.WriteAllBytes(path, new byte[0]); }
+		/// <summary>Writes a blank placeholder file at the end of the frame: nothing is rendered.</summary>
+		public static void CaptureScreenshot(string path) { Engine.NextFrame(() => File.WriteAllBytes(path, new byte[0])); }
 	}
 
 	public static class Resources

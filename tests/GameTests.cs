@@ -14,7 +14,10 @@ public class GameTests : Play
 		Assert.Equal("1", Text("goals"));
 		Assert.Equal(4, GameManager.Balls);
 		Assert.Null(Find("ball5"));
+		// The last swipe holds the five moves of that swipe alone.
+		Assert.Equal(5, SwipeVisualizer.lastSwipe.positions.Count);
 		for (int i = 0; i < 4; i++) Kick(0, 500);
+		Assert.Equal(5, SwipeVisualizer.lastSwipe.positions.Count);
 		Assert.Equal("1", Text("goals"));
 		Assert.Equal("100", Text("best"));
 		Assert.Equal(100, GameManager.BestScores);

@@ -95,6 +95,7 @@ public class JobTests : Play
 		Tap("championship");
 		Tap("group1");
 		Find("ChampionshipPanel").GetComponent<ShareButton>().ShareChampionshipResult(" won");
+		Host.Frames(0.1f);
 		Shared("Argentina won");
 		Tap("closeChampionship");
 		Tap("mission5");
