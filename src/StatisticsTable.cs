@@ -40,7 +40,7 @@ public class StatisticsTable : MonoBehaviour
 			totalTeam.TotalHits += team.TotalHits;
 		}
 		TeamStatistics totalColumn = CreateTeamColumn ();
-		totalColumn.DisplayStatisctics (totalTeam);
+		totalColumn.DisplayStatistics (totalTeam);
 		Destroy(totalTeam.gameObject);
 
 		teams.Sort (new TopTeam ());
@@ -48,7 +48,7 @@ public class StatisticsTable : MonoBehaviour
 		{
 			if (teams [i].TotalChampionships == 0) break;
 			TeamStatistics column = CreateTeamColumn ();
-			column.DisplayStatisctics (teams [i]);
+			column.DisplayStatistics (teams [i]);
 		}
 	}
 

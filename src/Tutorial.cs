@@ -3,7 +3,7 @@ using UnityEngine.Events;
 
 public class Tutorial : MonoBehaviour {
 
-	private const string firstLounchKey = "TutorialLauches";
+	private const string firstLaunchKey = "TutorialLauches";
 
 	[Space]
 	public UnityEvent onShow;
@@ -34,10 +34,10 @@ public class Tutorial : MonoBehaviour {
 	private bool FirstLaunch {
 		get {
 			// A missing key defaults to 1, so a fresh install counts as a first launch.
-			return PlayerPrefs.GetInt(firstLounchKey, 1) == 1;
+			return PlayerPrefs.GetInt(firstLaunchKey, 1) == 1;
 		}
 		set {
-			PlayerPrefs.SetInt(firstLounchKey, value ? 1 : 0);
+			PlayerPrefs.SetInt(firstLaunchKey, value ? 1 : 0);
 		}
 	}
 }
