@@ -49,11 +49,11 @@ public class Target : MonoBehaviour {
 			{
 				targetName = "Time";
 			}
-			foreach (Transform children in rt)
+			foreach (Transform child in rt)
 			{
-				if(children.name == targetName)
+				if(child.name == targetName)
 				{
-					children.gameObject.SetActive(true);
+					child.gameObject.SetActive(true);
 				}
 			}
 		}
@@ -71,11 +71,10 @@ public class Target : MonoBehaviour {
 	void CheckTarget () {
 		Vector3 scale = rt.lossyScale;
 		float width = rt.rect.width * scale.x / 2;
-		float height = rt.rect.width * scale.x / 2;
-		float depth = rt.rect.height * scale.y / 2;
+		float height = rt.rect.height * scale.y / 2;
 		int layerMask = LayerMask.GetMask("Ball");
 
-		if(!wasHit && Physics.CheckBox(rt.position, new Vector3(1f, depth, height), Quaternion.identity, layerMask))
+		if(!wasHit && Physics.CheckBox(rt.position, new Vector3(1f, height, width), Quaternion.identity, layerMask))
 		{
 			if(Mission.current.scoresEqualsOnly && GameManager.Scores + scores > Mission.current.scores)
 			{
