@@ -44,7 +44,7 @@ public class Energy : MonoBehaviour {
     /// <summary>
     /// Exceeds 1 once unlimited energy is stored.
     /// </summary>
-    public static float ValuePercent { get { return (float)currentValue / (float)instance.maxValue; } }
+    public static float ValuePercent { get { return (float)currentValue / instance.maxValue; } }
 
     void Start()
     {
@@ -74,12 +74,12 @@ public class Energy : MonoBehaviour {
 
             // Counts whole cooldown periods elapsed; with cooldown 60 and 150 seconds passed, 2
             // units are added.
-            int i = (int)(passed.TotalSeconds / cooldown);
-            if (i > 0)
+            int units = (int)(passed.TotalSeconds / cooldown);
+            if (units > 0)
             {
-                Value = (Value + i < maxValue) ? Value + i : maxValue;
+                Value = (Value + units < maxValue) ? Value + units : maxValue;
                 if (Value < maxValue)
-                    StartEnergyTimer(energyTimerStart.AddSeconds(i * cooldown));
+                    StartEnergyTimer(energyTimerStart.AddSeconds(units * cooldown));
             }
         }
         else timer.text = string.Empty;

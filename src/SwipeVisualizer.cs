@@ -45,9 +45,9 @@ public class SwipeVisualizer : MonoBehaviour
     {
         if (vertexCount == 0) lastSwipe.positions.Clear();
         lineRenderer.SetVertexCount(++vertexCount);
-        Vector3 w = Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, cameraDistance));
-        lineRenderer.SetPosition(vertexCount - 1, w);
-        lastSwipe.positions.Add(w);
+        Vector3 worldPoint = Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, cameraDistance));
+        lineRenderer.SetPosition(vertexCount - 1, worldPoint);
+        lastSwipe.positions.Add(worldPoint);
     }
 
     public void SetColors (Color startColor, Color endColor)

@@ -44,7 +44,7 @@ public class TribunesCreator : MonoBehaviour {
 
 						lastPrefab = prefab;
 						
-						var fan = Instantiate(prefab, pos, rot) as GameObject;
+						var fan = Instantiate(prefab, pos, rot);
 						fan.transform.SetParent(transform);
 					}
 

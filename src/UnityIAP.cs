@@ -129,10 +129,10 @@ public class UnityIAP : MonoBehaviour, IStoreListener
 		googleConfiguration.SetPublicKey (googlePlayKeyWorld);
 
 		ShopItem[] items = Resources.LoadAll<ShopItem> ("IAP");
-		foreach(ShopItem v in items)
+		foreach(ShopItem item in items)
         {
-			builder.AddProduct(v.id, v.type);
-			Debug.Log(v.id + " " + v.type);
+			builder.AddProduct(item.id, item.type);
+			Debug.Log(item.id + " " + item.type);
 		}
 
 		UnityPurchasing.Initialize (this, builder);
