@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
 
-public class JobTests : Play
+public class AppTests : Play
 {
 	static void Games(int n) { typeof(Tutorial).GetField("games", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, n); }
 
