@@ -49,8 +49,8 @@ public class ShopItem : MonoBehaviour {
 	{
 		get
 		{
-			Product product = UnityIAP.GetProductWithId(id);
-			return PlayerPrefs.GetInt(id) == 1 || (product != null && product.hasReceipt);
+			Product _product = UnityIAP.GetProductWithId(id);
+			return PlayerPrefs.GetInt(id) == 1 || (_product != null && _product.hasReceipt);
 		}
 	}
 }
